@@ -122,17 +122,16 @@ namespace OfficeInterfaces.My
 			get
 			{
 				Object o = m_privateType.GetStaticField("m_ComputerObjectProvider");
-				// The check is made against the library's own generic type, not the shadow type;
-				// only a type deriving from BaseShadow is rewrapped through its AttachShadow
-				// method.
-				System.Type shadow_type = typeof(MyProject.ThreadSafeObjectProvider<MyComputer>);
+				// The check is made against the shadow type this getter returns; it derives from
+				// BaseShadow, so the field is rewrapped through its AttachShadow method.
+				System.Type shadow_type = typeof(MyProject_Accessor.ThreadSafeObjectProvider<MyComputer_Accessor>);
 				if (shadow_type.IsSubclassOf(typeof(BaseShadow)))
 				{
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
 					o = method.Invoke(null, new object[]{o});
 				}
-				// The cast needs the object to already be an instance of the shadow type; a raw
-				// library object reaching this line makes it throw an invalid cast exception.
+				// The cast needs the object to already be an instance of the shadow type, which
+				// the rewrapping above makes it.
 				return (MyProject_Accessor.ThreadSafeObjectProvider<MyComputer_Accessor>) ((MyProject_Accessor.ThreadSafeObjectProvider<MyComputer_Accessor>) o);
 			}
 		}
@@ -143,7 +142,7 @@ namespace OfficeInterfaces.My
 			get
 			{
 				Object o = m_privateType.GetStaticField("m_AppObjectProvider");
-				System.Type shadow_type = typeof(MyProject.ThreadSafeObjectProvider<MyApplication>);
+				System.Type shadow_type = typeof(MyProject_Accessor.ThreadSafeObjectProvider<MyApplication_Accessor>);
 				if (shadow_type.IsSubclassOf(typeof(BaseShadow)))
 				{
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
@@ -159,7 +158,7 @@ namespace OfficeInterfaces.My
 			get
 			{
 				Object o = m_privateType.GetStaticField("m_UserObjectProvider");
-				System.Type shadow_type = typeof(MyProject.ThreadSafeObjectProvider<Microsoft.VisualBasic.ApplicationServices.User>);
+				System.Type shadow_type = typeof(MyProject_Accessor.ThreadSafeObjectProvider<Microsoft.VisualBasic.ApplicationServices.User>);
 				if (shadow_type.IsSubclassOf(typeof(BaseShadow)))
 				{
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
@@ -175,7 +174,7 @@ namespace OfficeInterfaces.My
 			get
 			{
 				Object o = m_privateType.GetStaticField("m_MyWebServicesObjectProvider");
-				System.Type shadow_type = typeof(MyProject.ThreadSafeObjectProvider<MyProject.MyWebServices>);
+				System.Type shadow_type = typeof(MyProject_Accessor.ThreadSafeObjectProvider<MyProject_Accessor.MyWebServices>);
 				if (shadow_type.IsSubclassOf(typeof(BaseShadow)))
 				{
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
@@ -261,7 +260,7 @@ namespace OfficeInterfaces.My
 		/// type parameter.
 		/// </summary>
 		[ShadowingAttribute("OfficeInterfaces.My.MyProject+ThreadSafeObjectProvider`1")]
-		public class ThreadSafeObjectProvider<T> : BaseShadow where T: new()
+		public class ThreadSafeObjectProvider<T> : BaseShadow
 		{
 
 			protected static PrivateType m_privateType;
