@@ -155,12 +155,15 @@ Public Class ExcelInterface
             Dim worksheetPart = GetWorksheetPart(spreadsheetDocument, location.Substring(0, location.LastIndexOf("!"c)).Trim("'"c))
             Dim cell = GetSpreadsheetCell(worksheetPart.Worksheet, GetColumnName(reference), GetRowIndex(reference))
             Dim value = String.Empty
-            If cell IsNot Nothing AndAlso cell.DataType IsNot Nothing AndAlso cell.DataType.Value = CellValues.SharedString Then
-                value = spreadsheetDocument.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements(Of SharedStringItem)().ElementAt(Integer.Parse(cell.CellValue.Text)).InnerText
-            ElseIf cell IsNot Nothing AndAlso cell.CellValue IsNot Nothing AndAlso GetDateFormat(cell, spreadsheetDocument) IsNot Nothing Then
-                value = ConvertExcelDateToDateTime(cell.CellValue.Text).ToString(GetDateFormat(cell, spreadsheetDocument), CultureInfo.InvariantCulture)
-            ElseIf cell IsNot Nothing Then
-                value = If(cell.CellValue IsNot Nothing, cell.CellValue.Text, cell.InnerText)
+            If cell IsNot Nothing Then
+                Dim dateFormat = GetDateFormat(cell, spreadsheetDocument)
+                If cell.DataType IsNot Nothing AndAlso cell.DataType.Value = CellValues.SharedString Then
+                    value = spreadsheetDocument.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements(Of SharedStringItem)().ElementAt(Integer.Parse(cell.CellValue.Text)).InnerText
+                ElseIf cell.CellValue IsNot Nothing AndAlso dateFormat IsNot Nothing Then
+                    value = ConvertExcelDateToDateTime(cell.CellValue.Text).ToString(dateFormat, CultureInfo.InvariantCulture)
+                Else
+                    value = If(cell.CellValue IsNot Nothing, cell.CellValue.Text, cell.InnerText)
+                End If
             End If
             fieldNames(definedName.Name.Value) = value
         Next
@@ -210,8 +213,10 @@ Public Class ExcelInterface
         If cell Is Nothing Then
             cell = New Cell With {.CellReference = columnName & rowIndex}
             row.InsertBefore(cell, row.Elements(Of Cell)().FirstOrDefault(
-                Function(c) GetColumnName(c.CellReference.Value).Length > columnName.Length OrElse
-                    (GetColumnName(c.CellReference.Value).Length = columnName.Length AndAlso String.CompareOrdinal(GetColumnName(c.CellReference.Value), columnName) > 0)))
+                Function(c)
+                    Dim column = GetColumnName(c.CellReference.Value)
+                    Return column.Length > columnName.Length OrElse (column.Length = columnName.Length AndAlso String.CompareOrdinal(column, columnName) > 0)
+                End Function))
         End If
         Return cell
     End Function
