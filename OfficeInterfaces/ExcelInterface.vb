@@ -231,14 +231,14 @@ Public Class ExcelInterface
     ''' <summary>
     ''' Removes a shared string when no cell uses it; the cells that point past it are renumbered.
     ''' </summary>
-    Protected Sub RemoveSharedStringItem(shareStringId As Integer, document As SpreadsheetDocument)
+    Protected Sub RemoveSharedStringItem(sharedStringId As Integer, document As SpreadsheetDocument)
         Dim sharedStringCells = document.WorkbookPart.WorksheetParts.SelectMany(Function(part) part.Worksheet.Descendants(Of Cell)()).Where(
             Function(c) c.DataType IsNot Nothing AndAlso c.DataType.Value = CellValues.SharedString).ToList()
-        If sharedStringCells.Any(Function(c) Integer.Parse(c.CellValue.Text) = shareStringId) Then Return
-        document.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements(Of SharedStringItem)().ElementAt(shareStringId).Remove()
+        If sharedStringCells.Any(Function(c) Integer.Parse(c.CellValue.Text) = sharedStringId) Then Return
+        document.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements(Of SharedStringItem)().ElementAt(sharedStringId).Remove()
         For Each cell In sharedStringCells
             Dim id = Integer.Parse(cell.CellValue.Text)
-            If id > shareStringId Then cell.CellValue = New CellValue((id - 1).ToString(CultureInfo.InvariantCulture))
+            If id > sharedStringId Then cell.CellValue = New CellValue((id - 1).ToString(CultureInfo.InvariantCulture))
         Next
     End Sub
 

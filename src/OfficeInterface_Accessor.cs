@@ -25,8 +25,8 @@ namespace OfficeInterfaces
 			m_privateType = new PrivateType(@"OfficeInterfaces, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", @"OfficeInterfaces.OfficeInterface");
 		}
 
-		public OfficeInterface_Accessor(PrivateObject a) : 
-				base(a)
+		public OfficeInterface_Accessor(PrivateObject privateObject) : 
+				base(privateObject)
 		{
 		}
 
@@ -39,9 +39,9 @@ namespace OfficeInterfaces
 			}
 		}
 
-		public static OfficeInterface_Accessor AttachShadow(object a)
+		public static OfficeInterface_Accessor AttachShadow(object target)
 		{
-			return new OfficeInterface_Accessor(new PrivateObject(a, m_privateType));
+			return new OfficeInterface_Accessor(new PrivateObject(target, m_privateType));
 		}
 
 		/// <summary>

@@ -273,13 +273,13 @@ namespace OfficeInterfaces
         }
         
         [Shadowing("RemoveSharedStringItem@2")]
-        public void RemoveSharedStringItem(int shareStringId, SpreadsheetDocument document)
+        public void RemoveSharedStringItem(int sharedStringId, SpreadsheetDocument document)
         {
             Type[] types = new Type[2] {
                     typeof(int),
                     typeof(SpreadsheetDocument)};
             object[] args = new object[2] {
-                    shareStringId,
+                    sharedStringId,
                     document};
             m_privateObject.Invoke("RemoveSharedStringItem", types, args);
         }

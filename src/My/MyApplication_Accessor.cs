@@ -28,8 +28,8 @@ namespace OfficeInterfaces.My
 			m_privateType = new PrivateType(@"OfficeInterfaces, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", @"OfficeInterfaces.My.MyApplication");
 		}
 
-		public MyApplication_Accessor(PrivateObject a) : 
-				base(a)
+		public MyApplication_Accessor(PrivateObject privateObject) : 
+				base(privateObject)
 		{
 		}
 
@@ -42,9 +42,9 @@ namespace OfficeInterfaces.My
 			}
 		}
 
-		public static MyApplication_Accessor AttachShadow(object a)
+		public static MyApplication_Accessor AttachShadow(object target)
 		{
-			return new MyApplication_Accessor(new PrivateObject(a, m_privateType));
+			return new MyApplication_Accessor(new PrivateObject(target, m_privateType));
 		}
 	}
 }

@@ -34,8 +34,8 @@ namespace OfficeInterfaces.My
 			m_privateType = new PrivateType(@"OfficeInterfaces, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", @"OfficeInterfaces.My.MyComputer");
 		}
 
-		public MyComputer_Accessor(PrivateObject a) : 
-				base(a)
+		public MyComputer_Accessor(PrivateObject privateObject) : 
+				base(privateObject)
 		{
 		}
 
@@ -48,9 +48,9 @@ namespace OfficeInterfaces.My
 			}
 		}
 
-		public static MyComputer_Accessor AttachShadow(object a)
+		public static MyComputer_Accessor AttachShadow(object target)
 		{
-			return new MyComputer_Accessor(new PrivateObject(a, m_privateType));
+			return new MyComputer_Accessor(new PrivateObject(target, m_privateType));
 		}
 	}
 }

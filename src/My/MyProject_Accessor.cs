@@ -31,8 +31,8 @@ namespace OfficeInterfaces.My
 			m_privateType = new PrivateType(@"OfficeInterfaces, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", @"OfficeInterfaces.My.MyProject");
 		}
 
-		public MyProject_Accessor(PrivateObject a) : 
-				base(a)
+		public MyProject_Accessor(PrivateObject privateObject) : 
+				base(privateObject)
 		{
 		}
 
@@ -45,9 +45,9 @@ namespace OfficeInterfaces.My
 			}
 		}
 
-		public static MyProject_Accessor AttachShadow(object a)
+		public static MyProject_Accessor AttachShadow(object target)
 		{
-			return new MyProject_Accessor(new PrivateObject(a, m_privateType));
+			return new MyProject_Accessor(new PrivateObject(target, m_privateType));
 		}
 
 		/// <summary>
@@ -199,8 +199,8 @@ namespace OfficeInterfaces.My
 				m_privateType = new PrivateType(@"OfficeInterfaces, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", @"OfficeInterfaces.My.MyProject+MyWebServices");
 			}
 
-			public MyWebServices(PrivateObject a) : 
-					base(a)
+			public MyWebServices(PrivateObject privateObject) : 
+					base(privateObject)
 			{
 			}
 
@@ -213,9 +213,9 @@ namespace OfficeInterfaces.My
 				}
 			}
 
-			public static MyProject_Accessor.MyWebServices AttachShadow(object a)
+			public static MyProject_Accessor.MyWebServices AttachShadow(object target)
 			{
-				return new MyProject_Accessor.MyWebServices(new PrivateObject(a, m_privateType));
+				return new MyProject_Accessor.MyWebServices(new PrivateObject(target, m_privateType));
 			}
 
 			[ShadowingAttribute("Equals@1")]
@@ -279,8 +279,8 @@ namespace OfficeInterfaces.My
 				MyProject_Accessor.ThreadSafeObjectProvider<T>.m_privateType = new PrivateType(assemblyQualifiedName, BaseShadow.GetTargetType(genericType).FullName);
 			}
 
-			public ThreadSafeObjectProvider(PrivateObject a) : 
-					base(a)
+			public ThreadSafeObjectProvider(PrivateObject privateObject) : 
+					base(privateObject)
 			{
 			}
 
@@ -293,9 +293,9 @@ namespace OfficeInterfaces.My
 				}
 			}
 
-			public static MyProject_Accessor.ThreadSafeObjectProvider<T> AttachShadow(object a)
+			public static MyProject_Accessor.ThreadSafeObjectProvider<T> AttachShadow(object target)
 			{
-				return new MyProject_Accessor.ThreadSafeObjectProvider<T>(new PrivateObject(a, MyProject_Accessor.ThreadSafeObjectProvider<T>.m_privateType));
+				return new MyProject_Accessor.ThreadSafeObjectProvider<T>(new PrivateObject(target, MyProject_Accessor.ThreadSafeObjectProvider<T>.m_privateType));
 			}
 
 			[ShadowingAttribute("m_Context")]
