@@ -392,10 +392,6 @@ namespace OfficeInterfaces
                 // A null field stays null, and casting null to string[] gives null rather than
                 // throwing.
                 object field = m_privateObject.GetField("Formats");
-                if ((field != null))
-                {
-                    field = ((string[])(field));
-                }
                 // The array is returned by reference, so changing elements from a test changes the
                 // component's own field.
                 return ((string[])(field));
@@ -424,7 +420,7 @@ namespace OfficeInterfaces
                 }
                 // Returns the component's own dictionary instance. Adding or removing entries in a
                 // test changes the component's state.
-                return ((Dictionary<string, string>)((Dictionary<string, string>)field));
+                return ((Dictionary<string, string>)field);
             }
             set
             {
@@ -671,7 +667,7 @@ namespace OfficeInterfaces
                 }
                 // Returns the live dictionary, not a copy. Test changes show up inside the
                 // component.
-                return ((Dictionary<string, string>)((Dictionary<string, string>)field));
+                return ((Dictionary<string, string>)field);
             }
             set
             {

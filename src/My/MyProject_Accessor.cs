@@ -66,7 +66,7 @@ namespace OfficeInterfaces.My
 				System.Type[] args0 = new System.Type[0];
 				Object[] args1 = new Object[0];
 				Object tmp_rtn = m_privateType.InvokeStatic("get_Computer", args0, args1);
-				return (MyComputer_Accessor) ((tmp_rtn == null) ? (MyComputer_Accessor) tmp_rtn : MyComputer_Accessor.AttachShadow(tmp_rtn));
+				return ((tmp_rtn == null) ? (MyComputer_Accessor) tmp_rtn : MyComputer_Accessor.AttachShadow(tmp_rtn));
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace OfficeInterfaces.My
 				System.Type[] args0 = new System.Type[0];
 				Object[] args1 = new Object[0];
 				Object tmp_rtn = m_privateType.InvokeStatic("get_Application", args0, args1);
-				return (MyApplication_Accessor) ((tmp_rtn == null) ? (MyApplication_Accessor) tmp_rtn : MyApplication_Accessor.AttachShadow(tmp_rtn));
+				return ((tmp_rtn == null) ? (MyApplication_Accessor) tmp_rtn : MyApplication_Accessor.AttachShadow(tmp_rtn));
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace OfficeInterfaces.My
 				System.Type[] args0 = new System.Type[0];
 				Object[] args1 = new Object[0];
 				Object tmp_rtn = m_privateType.InvokeStatic("get_WebServices", args0, args1);
-				return (MyProject_Accessor.MyWebServices) ((tmp_rtn == null) ? (MyProject_Accessor.MyWebServices) tmp_rtn : MyProject_Accessor.MyWebServices.AttachShadow(tmp_rtn));
+				return ((tmp_rtn == null) ? (MyProject_Accessor.MyWebServices) tmp_rtn : MyProject_Accessor.MyWebServices.AttachShadow(tmp_rtn));
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace OfficeInterfaces.My
 				}
 				// The cast needs the object to already be an instance of the shadow type, which
 				// the rewrapping above makes it.
-				return (MyProject_Accessor.ThreadSafeObjectProvider<MyComputer_Accessor>) ((MyProject_Accessor.ThreadSafeObjectProvider<MyComputer_Accessor>) o);
+				return (MyProject_Accessor.ThreadSafeObjectProvider<MyComputer_Accessor>) o;
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace OfficeInterfaces.My
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
 					o = method.Invoke(null, new object[]{o});
 				}
-				return (MyProject_Accessor.ThreadSafeObjectProvider<MyApplication_Accessor>) ((MyProject_Accessor.ThreadSafeObjectProvider<MyApplication_Accessor>) o);
+				return (MyProject_Accessor.ThreadSafeObjectProvider<MyApplication_Accessor>) o;
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace OfficeInterfaces.My
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
 					o = method.Invoke(null, new object[]{o});
 				}
-				return (MyProject_Accessor.ThreadSafeObjectProvider<Microsoft.VisualBasic.ApplicationServices.User>) ((MyProject_Accessor.ThreadSafeObjectProvider<Microsoft.VisualBasic.ApplicationServices.User>) o);
+				return (MyProject_Accessor.ThreadSafeObjectProvider<Microsoft.VisualBasic.ApplicationServices.User>) o;
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace OfficeInterfaces.My
 					MethodInfo method = shadow_type.GetMethod("AttachShadow");
 					o = method.Invoke(null, new object[]{o});
 				}
-				return (MyProject_Accessor.ThreadSafeObjectProvider<MyProject_Accessor.MyWebServices>) ((MyProject_Accessor.ThreadSafeObjectProvider<MyProject_Accessor.MyWebServices>) o);
+				return (MyProject_Accessor.ThreadSafeObjectProvider<MyProject_Accessor.MyWebServices>) o;
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace OfficeInterfaces.My
 						MethodInfo method = shadow_type.GetMethod("AttachShadow");
 						o = method.Invoke(null, new object[]{o});
 					}
-					return (Microsoft.VisualBasic.MyServices.Internal.ContextValue<T>) ((Microsoft.VisualBasic.MyServices.Internal.ContextValue<T>) o);
+					return (Microsoft.VisualBasic.MyServices.Internal.ContextValue<T>) o;
 				}
 			}
 		}
