@@ -13,7 +13,6 @@ namespace OfficeInterfaces.My
 	using System.Windows.Controls;
 	using System.Security.Permissions;
 	using Microsoft.VisualBasic.ApplicationServices;
-	using System;
 	using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 
